@@ -495,7 +495,12 @@ public class GamePublic : MonoBehaviour
 
 		void Start ()
 		{
-	
+				// Once per launch: a second store handler would grant every purchase twice.
+				if (!isOpenGame) {
+						isOpenGame = true;
+						preloadAd ();
+						new Soomla.Store.Example.ExampleEventHandler ();
+				}
 		}
 
 		void Update ()
@@ -521,10 +526,10 @@ public class GamePublic : MonoBehaviour
 
 		public static string convertTimeToHumanReading (float timeLeft)
 		{
-				// For example, 125 gives "02:05". The "00" format rounds the fractional seconds
-				// instead of flooring them.
+				// For example, 125 gives "02:05". The seconds are floored like the minutes, so 59.6
+				// gives "00:59".
 				string minutes = Mathf.Floor (timeLeft / 60).ToString ("00");
-				string seconds = (timeLeft % 60).ToString ("00");
+				string seconds = Mathf.Floor (timeLeft % 60).ToString ("00");
 				
 				return minutes + ":" + seconds;
 		}

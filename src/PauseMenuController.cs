@@ -7,8 +7,8 @@ public class PauseMenuController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // The static isPause flag and the game state are set separately. CloseMenuItem resumes the
-        // state but leaves isPause set to true.
+        // The static isPause flag and the game state are set separately. CloseMenuItem resumes
+        // both.
         isPause = true;
         GamePublic.currentState = GamePublic.GameState.GamePause;
 
@@ -42,7 +42,7 @@ public class PauseMenuController : MonoBehaviour {
 
     public void onRestartWS() {
         Application.LoadLevel("Washing");
-        isPause = true;
+        isPause = false;
     }
 
 
@@ -72,7 +72,6 @@ public class PauseMenuController : MonoBehaviour {
         AudioClip snd = Resources.Load("Sound/click", typeof(AudioClip)) as AudioClip;
         NGUITools.PlaySound(snd);
 
-        isPause = true;
         GamePublic.currentState = GamePublic.GameState.GameRunning;
         UnityEngine.Object.Destroy(gameObject);
     }

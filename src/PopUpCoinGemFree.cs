@@ -22,7 +22,7 @@ public class PopUpCoinGemFree : MonoBehaviour {
 			NGUITools.PlaySound(audio);
 		}	
 		// The flag picks the reward: 100 coins when set, otherwise 1 gem.
-		if(WorldSceneController.is100FreeCoins ) {
+		if(GamePublic.CLICK_100_FREE_COIN ) {
 			GamePublic.addCoins(100);
 		} else {
 			GamePublic.addGems (1);
