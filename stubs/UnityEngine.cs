@@ -99,6 +99,7 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
+		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 		bool inScene { get { return transform.parent is null ? Host.roots.Contains(this) : transform.parent.gameObject.inScene; } }
 

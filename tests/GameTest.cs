@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// Each test starts on an empty scene, a fresh save folder and the game's statics at their launch values.
+public abstract class GameTest
+{
+	protected GameTest()
+	{
+		Host.Clear();
+		Host.Pointer(-1000, -1000, false);
+		Host.Step(WashingScene.FrameTime);
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid());
+		ServiceLog.entries.Clear();
+		GamePublic.current_level = 0;
+		GamePublic.current_city = 1;
+		GamePublic.isRemoveAds = GamePublic.isProVersion = GamePublic.CLICK_100_FREE_COIN = false;
+		GamePublic.selectProfile = null;
+		GamePublic.currentState = GamePublic.GameState.GameRunning;
+		PauseMenuController.isPause = PlayGameController.isHelp = Soomla.Store.StoreInventory.paid = false;
+	}
+
+	protected static bool Asked(string request) { return ServiceLog.entries.Contains(request); }
+
+	protected static int AskedCount(string start) { return ServiceLog.entries.Count(e => e.StartsWith(start)); }
+
+	protected static void Step(int frames = 1)
+	{
+		for (int i = 0; i < frames; i++)
+			Host.Step(WashingScene.FrameTime);
+	}
+
+	/// The Washing scene loaded and both help taps done.
+	protected static WashingController StartRound()
+	{
+		WashingController washing = WashingScene.Load();
+		Step();
+		washing.nextHelp();
+		washing.nextHelp();
+		return washing;
+	}
+
+	/// UI Root/Camera/Panel, as every scene holds it.
+	protected static GameObject Panel()
+	{
+		GameObject camera = WashingScene.Child("Camera", new GameObject("UI Root"), 0, 0);
+		camera.AddComponent<Camera>();
+		return WashingScene.Child("Panel", camera, 0, 0);
+	}
+
+	protected static T Prefab<T>(string name) where T : MonoBehaviour, new()
+	{
+		GameObject go = new GameObject(name);
+		Host.Prefab("Prefab/" + name, go);
+		return go.AddComponent<T>();
+	}
+
+	protected static GameObject Found(string path) { return GameObject.Find(path); }
+}
