@@ -6,7 +6,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// Each test starts on an empty scene, a fresh save folder and the game's statics at their launch values.
+/// Each test starts as a new launch: an empty scene, a fresh save folder, the game's statics at their
+/// launch values and no store handler.
 public abstract class GameTest
 {
 	protected GameTest()
@@ -18,7 +19,9 @@ public abstract class GameTest
 		ServiceLog.entries.Clear();
 		GamePublic.current_level = 0;
 		GamePublic.current_city = 1;
-		GamePublic.isRemoveAds = GamePublic.isProVersion = GamePublic.CLICK_100_FREE_COIN = false;
+		GamePublic.isRemoveAds = GamePublic.isProVersion = GamePublic.CLICK_100_FREE_COIN = GamePublic.isOpenGame = false;
+		GamePublic.interstitial = null;
+		Soomla.Store.StoreEvents.OnItemPurchased = delegate { };
 		GamePublic.selectProfile = null;
 		GamePublic.currentState = GamePublic.GameState.GameRunning;
 		PauseMenuController.isPause = PlayGameController.isHelp = Soomla.Store.StoreInventory.paid = false;

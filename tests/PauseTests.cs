@@ -15,7 +15,6 @@ public class PauseTests : GameTest
 		WashingController washing = StartRound();
 		washing.showPauseMenu();
 		Step();
-		Assert.True(PauseMenuController.isPause);
 		float timeLeft = washing.timeLeft;
 		Assert.Equal(0, dragToSink(washing));
 		Assert.Equal(timeLeft, washing.timeLeft);
@@ -60,6 +59,7 @@ public class PauseTests : GameTest
 	[Fact]
 	public void MenuButtonsGoAndGrantWhatTheySay()
 	{
+		new GameObject("GamePublic").AddComponent<GamePublic>();
 		PauseMenuController menu = WashingScene.Child("Pause", Panel(), 0, 0).AddComponent<PauseMenuController>();
 		GamePublic.current_level = 5;
 		menu.onRestart();

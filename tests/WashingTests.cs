@@ -15,6 +15,7 @@ public class WashingTests : GameTest
 	public void FullRoundThroughThePointerWins()
 	{
 		WashingController washing = StartRound();
+		Assert.True(Asked("InterstitialAd.LoadAd " + GamePublic.Admob_ID));
 		for (int i = 0; i < 15; i++)
 			WashingScene.WashDish();
 		Assert.Equal("15", washing.counterLabel.text);
