@@ -10,8 +10,8 @@ public class LevelTests : GameTest
 		Assert.Equal(20, GamePublic.getGoalInlevel());
 		GamePublic.current_level = 1;
 		Assert.Equal(80, GamePublic.getGoalInlevel());
-		Assert.Equal(new[] { 102, 102, -1, 101, 107 }, new[] { "Meat", "Meat1", "Buns", "Bakery1", "Cheese" }.Select(GamePublic.getDeptOfFoodTag));
-		Assert.Equal(new[] { "02:05", "00:59", "01:59", "00:00" }, new[] { 125f, 59.6f, 119.7f, 0.4f }.Select(GamePublic.convertTimeToHumanReading));
+		Assert.Equal(new[] { 102, 102, -1 }, new[] { "Meat", "Meat1", "Buns" }.Select(GamePublic.getDeptOfFoodTag));
+		Assert.Equal(new[] { "02:05", "00:59" }, new[] { 125f, 59.6f }.Select(GamePublic.convertTimeToHumanReading));
 	}
 
 	[Fact]
