@@ -5,14 +5,10 @@ using System;
 using UnityEngine;
 
 int dishes = args.Length > 0 ? int.Parse(args[0]) : 15;
-WashingController washing = WashingScene.Load();
-Host.Step(WashingScene.FrameTime);
-washing.nextHelp();
-washing.nextHelp();
+WashingController washing = WashingScene.StartRound();
 for (int i = 0; i < dishes; i++)
 	WashingScene.WashDish();
-while (GamePublic.currentState != GamePublic.GameState.GameOver)
-	Host.Step(WashingScene.FrameTime);
+WashingScene.RunOut();
 
 Console.WriteLine("Dishes counted: " + washing.counterLabel.text);
 GameObject won = GameObject.Find("UI Root/Camera/Panel/GameOverPrefab(Clone)");
@@ -23,6 +19,6 @@ if (won) {
 		+ ", total money " + over.totalMoney.text + ", best profit " + over.bestProfit.text + ", stars " + Array.FindAll(over.stars, s => s.activeInHierarchy).Length);
 }
 int day = GamePublic.current_level + 10 * GamePublic.current_city;
-Func<string, string> saved = tag => ES2.Exists(GamePublic.sceneObjectFile + "?tag=" + tag) ? ES2.Load<string>(GamePublic.sceneObjectFile + "?tag=" + tag) : "nothing";
+Func<string, string> saved = tag => WashingScene.Saved(tag) ?? "nothing";
 Console.WriteLine("Saved: coins " + GamePublic.getCoins() + ", best profit " + saved("bestProfit" + day) + ", stars " + saved("totalStar" + day)
 	+ ", next day unlocked " + saved("lastDayUnlock" + (day + 1)));

@@ -55,6 +55,29 @@ public static class WashingScene
 		return washing;
 	}
 
+	/// Loads the scene, runs its first frame and taps the help screen twice (the help button calls nextHelp).
+	public static WashingController StartRound()
+	{
+		WashingController washing = Load();
+		Host.Step(FrameTime);
+		washing.nextHelp();
+		washing.nextHelp();
+		return washing;
+	}
+
+	/// Lets the round's time run out (at most 70 s of frames).
+	public static void RunOut()
+	{
+		for (int i = 0; i < 700 && GamePublic.currentState != GamePublic.GameState.GameOver; i++)
+			Host.Step(FrameTime);
+	}
+
+	/// The value saved under tag in the game's save file, or null when none was saved.
+	public static string Saved(string tag)
+	{
+		return ES2.Exists(GamePublic.sceneObjectFile + "?tag=" + tag) ? ES2.Load<string>(GamePublic.sceneObjectFile + "?tag=" + tag) : null;
+	}
+
 	/// Washes one dish as a player would: the dirty dish from the pile to the sink, scrubbed with
 	/// the tool until clean, then the clean dish to the rack.
 	public static void WashDish()

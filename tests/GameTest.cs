@@ -37,16 +37,6 @@ public abstract class GameTest
 			Host.Step(WashingScene.FrameTime);
 	}
 
-	/// The Washing scene loaded and both help taps done.
-	protected static WashingController StartRound()
-	{
-		WashingController washing = WashingScene.Load();
-		Step();
-		washing.nextHelp();
-		washing.nextHelp();
-		return washing;
-	}
-
 	/// UI Root/Camera/Panel, as every scene holds it.
 	protected static GameObject Panel()
 	{

@@ -12,7 +12,7 @@ public class PauseTests : GameTest
 	[Fact]
 	public void ClosingThePauseMenuResumesDrags()
 	{
-		WashingController washing = StartRound();
+		WashingController washing = WashingScene.StartRound();
 		washing.showPauseMenu();
 		Step();
 		float timeLeft = washing.timeLeft;
@@ -29,11 +29,11 @@ public class PauseTests : GameTest
 	[Fact]
 	public void RestartFromThePauseMenuLeavesDragsWorking()
 	{
-		StartRound().showPauseMenu();
+		WashingScene.StartRound().showPauseMenu();
 		Step();
 		Found("Pause(Clone)").GetComponent<PauseMenuController>().onRestartWS();
 		Assert.True(Asked("Application.LoadLevel Washing"));
-		Assert.Equal(1, dragToSink(StartRound()));
+		Assert.Equal(1, dragToSink(WashingScene.StartRound()));
 	}
 
 	[Fact]

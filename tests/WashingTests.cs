@@ -3,30 +3,22 @@ using Xunit;
 
 public class WashingTests : GameTest
 {
-	static string saved(string tag) { return ES2.Exists(GamePublic.sceneObjectFile + "?tag=" + tag) ? ES2.Load<string>(GamePublic.sceneObjectFile + "?tag=" + tag) : null; }
-
-	static void runOut()
-	{
-		for (int i = 0; i < 700 && GamePublic.currentState != GamePublic.GameState.GameOver; i++)
-			Step();
-	}
-
 	[Fact]
 	public void FullRoundThroughThePointerWins()
 	{
-		WashingController washing = StartRound();
+		WashingController washing = WashingScene.StartRound();
 		Assert.True(Asked("InterstitialAd.LoadAd " + GamePublic.Admob_ID));
 		for (int i = 0; i < 15; i++)
 			WashingScene.WashDish();
 		Assert.Equal("15", washing.counterLabel.text);
 		Assert.Equal(15, washing.DiaContainer.transform.childCount + washing.BattoContainer.transform.childCount + washing.BatnhoContainer.transform.childCount);
 		Assert.True(washing.voinuoc_normal.activeSelf && !washing.voinuoc_wash.activeSelf);
-		runOut();
+		WashingScene.RunOut();
 		GameOverController over = Found("UI Root/Camera/Panel/GameOverPrefab(Clone)").GetComponent<GameOverController>();
 		Assert.Equal(new[] { "150", "0", "150", "150", "150" }, new[] { over.moneyEarner.text, over.expenses.text, over.profit.text, over.totalMoney.text, over.bestProfit.text });
 		Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(over.stars, s => s.activeSelf));
 		Assert.Equal(150, GamePublic.getCoins());
-		Assert.Equal(new[] { "150", "1", "True" }, new[] { saved("bestProfit10"), saved("totalStar10"), saved("lastDayUnlock11") });
+		Assert.Equal(new[] { "150", "1", "True" }, new[] { WashingScene.Saved("bestProfit10"), WashingScene.Saved("totalStar10"), WashingScene.Saved("lastDayUnlock11") });
 		Assert.True(Asked("AudioSource.Pause"));
 		Assert.Equal(1, AskedCount("AppLovin.ShowInterstitial") + AskedCount("InterstitialAd.Show"));
 	}
@@ -39,25 +31,25 @@ public class WashingTests : GameTest
 		ES2.Save(1000, GamePublic.sceneObjectFile + "?tag=bestProfit10");
 		ES2.Save(1, GamePublic.sceneObjectFile + "?tag=totalStar10");
 		ES2.Save(false, GamePublic.sceneObjectFile + "?tag=lastDayUnlock11");
-		WashingController washing = StartRound();
+		WashingController washing = WashingScene.StartRound();
 		washing.currentQuest = dishes;
-		runOut();
+		WashingScene.RunOut();
 		GameOverController over = Found("GameOverPrefab(Clone)").GetComponent<GameOverController>();
 		Assert.Equal("1000", over.bestProfit.text);
 		Assert.Equal(stars, System.Array.FindAll(over.stars, s => s.activeSelf).Length);
-		Assert.Equal(new[] { "1000", stars + "", "True" }, new[] { saved("bestProfit10"), saved("totalStar10"), saved("lastDayUnlock11") });
+		Assert.Equal(new[] { "1000", stars + "", "True" }, new[] { WashingScene.Saved("bestProfit10"), WashingScene.Saved("totalStar10"), WashingScene.Saved("lastDayUnlock11") });
 	}
 
 	[Fact]
 	public void ShortRoundShowsGameWrongAndSavesNothing()
 	{
-		StartRound();
+		WashingScene.StartRound();
 		WashingScene.WashDish();
-		runOut();
+		WashingScene.RunOut();
 		Assert.True(Found("UI Root/Camera/Panel/GameWrong(Clone)"));
 		Assert.False(Found("GameOverPrefab(Clone)"));
 		Assert.Equal(0, GamePublic.getCoins());
-		Assert.Null(saved("bestProfit10") ?? saved("totalStar10") ?? saved("lastDayUnlock11"));
+		Assert.Null(WashingScene.Saved("bestProfit10") ?? WashingScene.Saved("totalStar10") ?? WashingScene.Saved("lastDayUnlock11"));
 	}
 
 	[Fact]
@@ -82,7 +74,7 @@ public class WashingTests : GameTest
 	[Fact]
 	public void CleanDishDroppedOutsideTheRackGoesBackToTheSink()
 	{
-		WashingController washing = StartRound();
+		WashingController washing = WashingScene.StartRound();
 		WashingScene.Drag(WashingScene.Pile, new Vector2(-290, 0), WashingScene.Sink);
 		WashingScene.Drag(WashingScene.Sink, new Vector2(30, -50), new Vector2(-30, -50));
 		Assert.Equal(90, washing.washDistance);
