@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class FacebookLogHelper {
 
@@ -32,7 +33,7 @@ public class FacebookLogHelper {
     }
 
     public void LogItem(string item) {
-    	FB.AppEvents.LogPurchase(1f, "item");
+    	FB.AppEvents.LogPurchase(1f, "item", new Dictionary<string, object> { { "fb_content_id", item } });
     }
 
 

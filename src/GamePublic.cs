@@ -597,11 +597,12 @@ public class GamePublic : MonoBehaviour
 
 			
 				long total = 0;
-				// This adds the saved star counts in slots 0–39. A slot that was never saved
-				// counts as zero.
+				// This adds the profile's saved star counts in slots 0–39. A slot that was never
+				// saved counts as zero. The profile number goes before the tag name, as in
+				// 2totalStar10, so that it can't run into the slot number.
 				for (int i = 0; i < 40; i++) {
-						if (ES2.Exists (sceneObjectFile + "?tag=totalStar" + i)) {
-								total = total + ES2.Load<int> (sceneObjectFile + "?tag=totalStar" + i);
+						if (ES2.Exists (sceneObjectFile + "?tag=" + profilenumber + "totalStar" + i)) {
+								total = total + ES2.Load<int> (sceneObjectFile + "?tag=" + profilenumber + "totalStar" + i);
 						}
 				}
 

@@ -194,14 +194,14 @@ public class WashingController : MonoBehaviour {
 
 			//check star and save the bestStar
 			
-			if(ES2.Exists(GamePublic.sceneObjectFile +"?tag=totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)))){
-				int currentTotalStar = ES2.Load<int>(GamePublic.sceneObjectFile +"?tag=totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)));
+			if(ES2.Exists(GamePublic.sceneObjectFile +"?tag=" + GamePublic.selectProfile + "totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)))){
+				int currentTotalStar = ES2.Load<int>(GamePublic.sceneObjectFile +"?tag=" + GamePublic.selectProfile + "totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)));
 				if(currentTotalStar < totalStar){
-					ES2.Save(totalStar,GamePublic.sceneObjectFile +"?tag=totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)));
+					ES2.Save(totalStar,GamePublic.sceneObjectFile +"?tag=" + GamePublic.selectProfile + "totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)));
 				}
 			}
 			else{
-				ES2.Save(totalStar,GamePublic.sceneObjectFile +"?tag=totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)));
+				ES2.Save(totalStar,GamePublic.sceneObjectFile +"?tag=" + GamePublic.selectProfile + "totalStar" + (GamePublic.current_level + (10  * GamePublic.current_city)));
 			}
 			
 			gameOverConTroller.updateScreenStar(totalStar);

@@ -6,7 +6,10 @@ public static class FB
 	{
 		public static void LogEvent(string logEvent, float? valueToSum = null) { ServiceLog.Add("FB.AppEvents.LogEvent " + logEvent + " " + valueToSum); }
 
-		public static void LogPurchase(float amount, string currency) { ServiceLog.Add("FB.AppEvents.LogPurchase " + amount + " " + currency); }
+		public static void LogPurchase(float amount, string currency, System.Collections.Generic.Dictionary<string, object> parameters = null)
+		{
+			ServiceLog.Add("FB.AppEvents.LogPurchase " + amount + " " + currency + (parameters == null ? "" : " " + string.Join(" ", parameters)));
+		}
 	}
 }
 

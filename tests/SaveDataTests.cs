@@ -37,5 +37,9 @@ public class SaveDataTests : GameTest
 		Assert.False(GamePublic.isSaveSomething("?tag=tutorial"));
 		GamePublic.saveSomething("?tag=tutorial");
 		Assert.True(GamePublic.isSaveSomething("?tag=tutorial"));
+		GamePublic.selectProfile = "2";
+		WashingScene.StartRound().currentQuest = 35;
+		WashingScene.RunOut();
+		Assert.Equal(new long[] { 5, 3 }, new[] { GamePublic.getStarsByProfile(0), GamePublic.getStarsByProfile(2) });
 	}
 }

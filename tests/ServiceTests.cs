@@ -47,7 +47,7 @@ public class ServiceTests : GameTest
 		facebook.LogRatedApp();
 		GamePublic.shareFB();
 		Assert.Equal(new[] { "FB.AppEvents.LogEvent fb_mobile_level_achieved 7", "FB.AppEvents.LogPurchase 5 gem", "FB.AppEvents.LogPurchase 300 coin",
-			"FB.AppEvents.LogPurchase 1 item", "FB.AppEvents.LogEvent fb_mobile_activate_app ", "FB.AppEvents.LogEvent fb_mobile_rate ",
+			"FB.AppEvents.LogPurchase 1 item [fb_content_id, Coffe]", "FB.AppEvents.LogEvent fb_mobile_activate_app ", "FB.AppEvents.LogEvent fb_mobile_rate ",
 			"IOSSocialManager.FacebookPost Check out this Awesome Game - " + GamePublic.gameurl }, ServiceLog.entries);
 	}
 }
